@@ -724,6 +724,7 @@ namespace LanmeMex
                 {
                     v.SetMediaController(new MediaController(this));
                     v.SetVideoPath("file:///" + GetPath() + "/" + file);
+                    v.Start();
                 } 
                 TempAppend("SET: " + file, false);
                 if (seconds > 0)
@@ -1666,6 +1667,7 @@ namespace LanmeMex
 
             windowManager.AddView(webPresentation, layoutParams);
             windowManager.AddView(vidPresentation, layoutParams);
+            t2.Start();
         }
 
         VideoView vidPresentation;
@@ -1937,7 +1939,7 @@ namespace LanmeMex
             {
                 if (e.Event.Action == KeyEventActions.Down)
                 {
-                    if (e.KeyCode == Keycode.Enter || e.KeyCode.ToString()== "Numpadenter")
+                    if (e.KeyCode == Keycode.Enter || e.KeyCode.ToString()== "NumpadEnter")
                     {
                         d.Dismiss();
                         callback(MessageBoxResult.OK, txt.Text, server.Checked, orientation.Checked, GetSpinnerText(spinner), "");

@@ -5,7 +5,6 @@ using Android.OS;
 using Android.Service.Voice;
 using Android.Widget;
 using Newtonsoft.Json;
-using PanasonicUtils;
 using Xamarin.Essentials;
 
     namespace LanmeMex
