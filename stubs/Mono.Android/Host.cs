@@ -31,7 +31,7 @@ namespace Android.Stubs
         public static readonly List<string> Lines = new List<string>(), Toasts = new List<string>(), Broadcasts = new List<string>(), Exec = new List<string>();
         public static readonly List<Intent> Intents = new List<Intent>();
         public static readonly List<View> Windows = new List<View>();
-        internal static readonly Dictionary<string, Dictionary<string, object>> Prefs = new Dictionary<string, Dictionary<string, object>>();
+        public static readonly Dictionary<string, Dictionary<string, object>> Prefs = new Dictionary<string, Dictionary<string, object>>();
         const string AndroidNs = "{http://schemas.android.com/apk/res/android}";
 
         public static void Print(string line)

@@ -3,6 +3,7 @@
 // printed with its Authorization and X-Auth-PSK headers and its body, and each POST body is saved
 // under <folder>/received/. It makes nothing up: the user writes every answer as a file.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using Microsoft.AspNetCore.Builder;
@@ -14,6 +15,8 @@ using Microsoft.Extensions.Logging;
 public static class SignageServer
 {
     static int received;
+    /// <summary>Each request as "METHOD url | Header: value", kept for tests.</summary>
+    public static readonly List<string> Requests = new List<string>();
 
     public static void Main(string[] args)
     {
@@ -35,16 +38,19 @@ public static class SignageServer
         {
             var request = context.Request;
             var body = await new StreamReader(request.Body).ReadToEndAsync();
-            lock (folder)
+            lock (Requests)
             {
-                Console.WriteLine("server: " + request.Method + " " + request.GetDisplayUrl());
+                var entry = request.Method + " " + request.GetDisplayUrl();
+                Console.WriteLine("server: " + entry);
                 foreach (var header in new[] { "Authorization", "X-Auth-PSK", "Content-Type" })
                 {
                     if (request.Headers.ContainsKey(header))
                     {
+                        entry += " | " + header + ": " + request.Headers[header];
                         Console.WriteLine("server:   " + header + ": " + request.Headers[header]);
                     }
                 }
+                Requests.Add(entry);
                 if (body.Length > 0)
                 {
                     Console.WriteLine("server:   body: " + (body.Length > 300 ? body.Substring(0, 300) + "... (" + body.Length + " chars)" : body));
