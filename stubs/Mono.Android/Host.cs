@@ -94,7 +94,7 @@ namespace Android.Stubs
         internal static string BaseDir => System.IO.Path.GetDirectoryName(App.Location);
 
         static string ResourceName(string kind, int id) =>
-            App.GetType(App.GetName().Name + ".Resource+" + kind)?.GetFields().FirstOrDefault(f => f.IsLiteral || f.IsStatic ? Convert.ToInt32(f.GetValue(null)) == id : false)?.Name;
+            App.GetType(App.GetName().Name + ".Resource+" + kind)?.GetFields().FirstOrDefault(f => Convert.ToInt32(f.GetValue(null)) == id)?.Name;
 
         static int ResourceId(string kind, string name) =>
             Convert.ToInt32(App.GetType(App.GetName().Name + ".Resource+" + kind).GetField(name).GetValue(null));

@@ -18,6 +18,9 @@ public class PlaybackTests
     static VideoView SecondWindow => Host.Windows.OfType<VideoView>().Last();
     static WebView Page => View<WebView>(Resource.Id.web);
 
+    /// <summary>Stops the playlist's timer, which would otherwise go on playing into later tests.</summary>
+    static void StopPlaylist() => ((Timer)typeof(MainActivity).GetField("runonce2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity)).Stop();
+
     static void LaunchWithVideos(params string[] options)
     {
         Launch(options);
@@ -98,7 +101,7 @@ public class PlaybackTests
         LaunchWithVideos("--displays", "1");
         Run("js SetPlaylist a.mp4:400|b.mp4:400", "js2 SetPlaylist c.mp4:400|d.mp4:400");
         WaitFor(() => Lines().Count(l => l.StartsWith("video[video_view]: source")) >= 3);
-        ((Timer)typeof(MainActivity).GetField("runonce2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity)).Stop();
+        StopPlaylist();
 
         string Played(string view) => string.Concat(Lines().Where(l => l.StartsWith("video[" + view + "]: source")).Take(3).Select(l => l[^5]));
         Assert.Equal("aba", Played("video_view"));
@@ -112,7 +115,7 @@ public class PlaybackTests
         VideoErrorListener.ErrorCounter = 0;
         Run("js SetPlaylist gone.mp4:300", "js2 SetPlaylist gone.mp4:300");
         WaitFor(() => Host.Exec.Contains("su < reboot"));
-        ((Timer)typeof(MainActivity).GetField("runonce2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity)).Stop();
+        StopPlaylist();
     }
 
     [Fact]

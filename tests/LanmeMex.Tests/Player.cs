@@ -44,6 +44,7 @@ public static class Player
         Host.Dialog = null;
         Host.Activity = null;
         Host.Model = "Generic";
+        Host.Serial = "0000000000";
         Host.Displays = 0;
         Host.Network = true;
         Exited = null;
