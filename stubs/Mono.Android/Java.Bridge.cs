@@ -158,8 +158,7 @@ namespace Java.Interop
 
     public sealed class JniType
     {
-        internal JniType(string name) { Name = name; PeerReference = new JniObjectReference(JNIEnv.New(new JavaClass { Path = name })); }
-        internal string Name { get; }
+        internal JniType(string name) { PeerReference = new JniObjectReference(JNIEnv.New(new JavaClass { Path = name })); }
         public JniObjectReference PeerReference { get; }
     }
 
