@@ -64,8 +64,8 @@ namespace LanmeMex
 
                 Intent oldIntent = PackageManager.GetLaunchIntentForPackage(BaseContext.PackageName);
                 // ClearTop reuses the start screen if it is in the back stack and drops every
-                // screen above it.
-                oldIntent.AddFlags(ActivityFlags.ClearTop);
+                // screen above it; NewTask lets the application context start it.
+                oldIntent.AddFlags(ActivityFlags.ClearTop | ActivityFlags.NewTask);
                 StartActivity(oldIntent);
             }
         }

@@ -32,10 +32,10 @@ namespace LanmeMex
 
             Console.WriteLine("##### " + widthSpec + " vs " + widthMeasureSpec + ", " + heightSpec + " vs " + heightMeasureSpec);
 
-            SetMeasuredDimension(widthSpec, heightSpec);
+            // The base pass runs first with the parent's specs, so the chosen sizes set after it stay.
+            base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
-            // The base pass runs with specs that already hold only the chosen sizes.
-            base.OnMeasure(widthSpec, heightSpec);
+            SetMeasuredDimension(widthSpec, heightSpec);
         }
 
 

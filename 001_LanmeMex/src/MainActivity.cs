@@ -118,6 +118,8 @@ namespace LanmeMex
                 if (ins != null && outs != null)
                 {
                     outs.WriteBytes(cmd + "\n");
+                    outs.Flush();
+                    outs.Close();
                     return true;
                 }
             }
@@ -1683,7 +1685,7 @@ namespace LanmeMex
 
             if (isConnected && restartWhenNetworkIsPresent)
             {
-                RestartApp();
+                RunOnUiThread(() => RestartApp());
             }
         }
 
@@ -1862,6 +1864,12 @@ namespace LanmeMex
             }
             catch (System.Exception x)
             {
+                // The folder marks a package as extracted, so a failed one is removed to be fetched again.
+                try
+                {
+                    Directory.Delete(GetPath() + "/Uploads/" + name.Replace(".zip", ""), true);
+                }
+                catch { }
             }
         }
 

@@ -172,7 +172,7 @@ namespace LanmeMex
 		{
 			try
 			{
-				return decimal.Parse(s);
+				return decimal.Parse(s, System.Globalization.CultureInfo.InvariantCulture);
 			} 
 			catch {}
 			return 0;
@@ -305,7 +305,7 @@ namespace LanmeMex
 				else
 				{
 					PowerManager manager = PowerManager.FromContext(context);
-					PowerManager.WakeLock wake = manager.NewWakeLock(WakeLockFlags.ScreenBright, "ON");
+					PowerManager.WakeLock wake = manager.NewWakeLock(WakeLockFlags.ScreenBright | WakeLockFlags.AcquireCausesWakeup, "ON");
 					wake.Acquire();
 				}
 			}

@@ -14,7 +14,7 @@ namespace Android.OS
     public enum BuildVersionCodes { M = 23 }
 
     [Flags]
-    public enum WakeLockFlags { ScreenBright = 10 }
+    public enum WakeLockFlags { ScreenBright = 10, AcquireCausesWakeup = 268435456 }
 
     public enum Signal { Kill = 9 }
 

@@ -145,9 +145,9 @@ namespace Android.Views
 
         public void Measure(int widthMeasureSpec, int heightMeasureSpec) => OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
-        /// <summary>A plain view takes the size its spec names.</summary>
+        /// <summary>A plain view takes the size its spec names, or its minimum (0) when the spec is unspecified.</summary>
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec) =>
-            SetMeasuredDimension(widthMeasureSpec & ~MeasureSpec.ModeMask, heightMeasureSpec & ~MeasureSpec.ModeMask);
+            SetMeasuredDimension(GetDefaultSize(0, widthMeasureSpec), GetDefaultSize(0, heightMeasureSpec));
 
         internal virtual View Find(int id) => Id == id ? this : null;
 

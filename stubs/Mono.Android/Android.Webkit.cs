@@ -82,6 +82,10 @@ namespace Android.Webkit
 #pragma warning disable CS0618
         public virtual void LoadUrl(string url)
         {
+            if (!System.Threading.Monitor.IsEntered(Host.Ui))
+            {
+                throw new Java.Lang.Exception("A WebView method was called on thread '" + System.Threading.Thread.CurrentThread.ManagedThreadId + "'. All WebView methods must be called on the same thread.");
+            }
             lock (Urls) { Urls.Add(url); }
             Host.Print("web[" + Screen + "]: " + url);
             if (!url.StartsWith("file://"))

@@ -61,10 +61,14 @@ namespace Android.Stubs
             }
         }
 
-        public static void Launch() => Run(() => Application.StartActivity(Application.PackageManager.GetLaunchIntentForPackage(PackageName)));
+        public static void Launch() => Run(() => Application.StartActivity(Application.PackageManager.GetLaunchIntentForPackage(PackageName).AddFlags(ActivityFlags.NewTask)));
 
         internal static void StartActivity(Context from, Intent intent)
         {
+            if (!(from is Activity) && !intent.Flags.HasFlag(ActivityFlags.NewTask))
+            {
+                throw new Java.Lang.Exception("Calling startActivity() from outside of an Activity context requires the FLAG_ACTIVITY_NEW_TASK flag.");
+            }
             lock (Intents) { Intents.Add(intent); }
             if (intent.ComponentType == null)
             {

@@ -1,6 +1,6 @@
 // Stand-in of the Java runtime classes the app uses (java.lang, java.io). Runtime.Exec never runs
-// anything: it prints the command and each line the app writes to the process, and the process's
-// output is empty.
+// anything: it prints the command and each line the app writes to the process once the app flushes
+// or closes the process's buffered input, and the process's output is empty.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -136,19 +136,26 @@ namespace Java.Lang
             public override Stream OutputStream { get; }
         }
 
-        /// <summary>What the app writes to a process: each line is printed and kept, never run.</summary>
+        /// <summary>What the app writes to a process, buffered as Java's process input is: on flush or close each line is printed and kept, never run.</summary>
         sealed class LineStream : MemoryStream
         {
             readonly string command;
             public LineStream(string command) { this.command = command; }
 
-            public override void Write(byte[] buffer, int offset, int count)
+            public override void Flush()
             {
-                foreach (var line in Encoding.UTF8.GetString(buffer, offset, count).Split('\n', StringSplitOptions.RemoveEmptyEntries))
+                foreach (var line in Encoding.UTF8.GetString(ToArray()).Split('\n', StringSplitOptions.RemoveEmptyEntries))
                 {
                     lock (Host.Exec) { Host.Exec.Add(command + " < " + line); }
                     Host.Print("exec: " + command + " < " + line);
                 }
+                SetLength(0);
+            }
+
+            protected override void Dispose(bool disposing)
+            {
+                Flush();
+                base.Dispose(disposing);
             }
         }
     }
@@ -219,5 +226,8 @@ namespace Java.IO
             var bytes = Encoding.Latin1.GetBytes(s);
             stream.Write(bytes, 0, bytes.Length);
         }
+
+        public void Flush() => stream.Flush();
+        public void Close() => stream.Close();
     }
 }

@@ -85,6 +85,8 @@ public class ContentTests
     {
         Launch();
         MainActivity.THE_HOST = "http://content.example/";
+        Run("js EnsureOffline pack.zip");
+        Assert.False(Directory.Exists(Content + "/Uploads/pack"));
         Directory.CreateDirectory(Server + "/Uploads");
         using (var zip = ZipFile.Open(Server + "/Uploads/pack.zip", ZipArchiveMode.Create))
         {

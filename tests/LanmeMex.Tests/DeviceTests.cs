@@ -57,7 +57,7 @@ public class DeviceTests
 
         Launch("--model", "Generic");
         Run("js On", "js Off");
-        Assert.Contains("power: wake lock ScreenBright ON", Lines());
+        Assert.Contains("power: wake lock ScreenBright, AcquireCausesWakeup ON", Lines());
         Assert.Contains("power: sleep", Lines());
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Net;
 using System.Reflection;
@@ -40,7 +41,10 @@ public class PlaybackTests
         Assert.Equal(ViewStates.Visible, Main.Visibility);
         Assert.Equal((1280, 720), (Main.LayoutParameters.Width, Main.LayoutParameters.Height));
 
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         Run("js PlayVideoIdSeconds Uploads/b.mp4 640 360 100 50 1 12.5");
+        CultureInfo.CurrentCulture = culture;
         Assert.Equal((100f, 50f, 640), (Main.X, Main.Y, Main.LayoutParameters.Width));
         Assert.InRange(Main.CurrentPosition, 12500, 13500);
 

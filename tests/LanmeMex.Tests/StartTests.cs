@@ -84,7 +84,7 @@ public class StartTests
         Run("js SetPlaylist broken");
         Assert.Contains("Index was outside the bounds", File.ReadAllText(Content + "/error.txt"));
         Assert.NotSame(first, Host.Activity);
-        Assert.True(Host.Intents.Last().Flags.HasFlag(ActivityFlags.ClearTop));
+        Assert.True(Host.Intents.Last().Flags.HasFlag(ActivityFlags.ClearTop | ActivityFlags.NewTask));
 
         var second = Host.Activity;
         Run("js SetPlaylist broken");
