@@ -161,21 +161,24 @@ namespace LanmeMex
         protected void t_Elapsed(object sender, ElapsedEventArgs e)
         {
             System.Console.WriteLine(DateTime.Now.ToString() + " ############ LanmeMex Pulse");
-            try
+            RunOnUiThread(() =>
             {
-                if (SetWindowFlags)
+                try
                 {
-                    Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.HideNavigation | SystemUiFlags.ImmersiveSticky | SystemUiFlags.Fullscreen);
-                    Window.AddFlags(WindowManagerFlags.Fullscreen);
-                    try
+                    if (SetWindowFlags)
                     {
-                        Window.RequestFeature(WindowFeatures.ActionBar);
-                        ActionBar.Hide();
+                        Window.DecorView.SystemUiVisibility = (StatusBarVisibility)(SystemUiFlags.HideNavigation | SystemUiFlags.ImmersiveSticky | SystemUiFlags.Fullscreen);
+                        Window.AddFlags(WindowManagerFlags.Fullscreen);
+                        try
+                        {
+                            Window.RequestFeature(WindowFeatures.ActionBar);
+                            ActionBar.Hide();
+                        }
+                        catch { }
                     }
-                    catch { }
                 }
-            }
-            catch { }
+                catch { }
+            });
         }
 
         public void WaitCapture()
@@ -368,6 +371,7 @@ namespace LanmeMex
                         if (vid != null)
                         {
                             canvas.DrawBitmap(vid, 0, 0, null);
+                            vid.Dispose();
                         }
                         canvas.DrawBitmap(screenShot, 0, 0, null);
 
@@ -1266,7 +1270,7 @@ namespace LanmeMex
                             }
                             catch (System.Exception x)
                             {
-                                TempAppend("ERROR UUUUUUUUURL2 == " + url + ": " + ex.Message, true);
+                                TempAppend("ERROR UUUUUUUUURL2 == " + url + ": " + x.Message, true);
                             }
                         }
                     }
@@ -1685,6 +1689,8 @@ namespace LanmeMex
 
             if (isConnected && restartWhenNetworkIsPresent)
             {
+                restartWhenNetworkIsPresent = false;
+                networkTimer.Stop();
                 RunOnUiThread(() => RestartApp());
             }
         }

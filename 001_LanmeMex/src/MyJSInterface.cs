@@ -21,6 +21,7 @@ namespace LanmeMex
 	{
 		MainActivity context;
 		bool presentation;
+		PowerManager.WakeLock wake;
 		public MyJSInterface(MainActivity ctx, bool presentation=false)
 		{
 			context = ctx;
@@ -292,7 +293,7 @@ namespace LanmeMex
 				{
 					try
 					{
-						TcpClient client = new TcpClient();
+						using TcpClient client = new TcpClient();
 						client.Connect("localhost", 5000);
 						using (NetworkStream clientStream = client.GetStream())
 						{
@@ -305,7 +306,8 @@ namespace LanmeMex
 				else
 				{
 					PowerManager manager = PowerManager.FromContext(context);
-					PowerManager.WakeLock wake = manager.NewWakeLock(WakeLockFlags.ScreenBright | WakeLockFlags.AcquireCausesWakeup, "ON");
+					wake?.Release();
+					wake = manager.NewWakeLock(WakeLockFlags.ScreenBright | WakeLockFlags.AcquireCausesWakeup, "ON");
 					wake.Acquire();
 				}
 			}
@@ -355,7 +357,7 @@ namespace LanmeMex
 				{
 					try
 					{
-						TcpClient client = new TcpClient();
+						using TcpClient client = new TcpClient();
 						client.Connect("localhost", 5000);
 						using (NetworkStream clientStream = client.GetStream())
 						{

@@ -48,6 +48,7 @@ namespace Android.OS
             readonly string description;
             internal WakeLock(WakeLockFlags flags, string tag) { description = flags + " " + tag; }
             public void Acquire() => Host.Print("power: wake lock " + description);
+            public void Release() => Host.Print("power: release " + description);
         }
     }
 
