@@ -177,10 +177,10 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 
 			// GetType() rather than typeof(CommandFunction), so a managed subclass gets its own
 			// Java peer class.
-			var __o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+			var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
 			// The handle must be set before FinishCreateInstance runs the Java constructor.
 			// TransferLocalRef hands the local reference over to this object.
-			SetHandle (__o.Handle, JniHandleOwnership.TransferLocalRef);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 

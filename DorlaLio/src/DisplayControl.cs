@@ -38,8 +38,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 			if (Handle != IntPtr.Zero)
 				return;
 
-			var __o = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
-			SetHandle (__o.Handle, JniHandleOwnership.TransferLocalRef);
+			var __r = _members.InstanceMethods.StartCreateInstance ("()V", GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 

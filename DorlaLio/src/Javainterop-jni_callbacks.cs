@@ -2,13 +2,13 @@ using System;
 using System.Runtime.InteropServices;
 using Android.Runtime;
 
-[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
-[return: MarshalAs (UnmanagedType.I1)]
-internal delegate bool _JniMarshal_PP_Z (IntPtr jnienv, IntPtr klass);
 /// <summary>
 /// A JNI jboolean is one byte, which is why the bool delegates marshal it as I1 rather than the
 /// default four-byte bool.
 /// </summary>
+[global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
+[return: MarshalAs (UnmanagedType.I1)]
+internal delegate bool _JniMarshal_PP_Z (IntPtr jnienv, IntPtr klass);
 [global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]
 internal delegate long _JniMarshal_PP_J (IntPtr jnienv, IntPtr klass);
 [global::System.Runtime.InteropServices.UnmanagedFunctionPointerAttribute (global::System.Runtime.InteropServices.CallingConvention.Winapi)]

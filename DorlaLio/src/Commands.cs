@@ -58,11 +58,11 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 				return;
 			// Passing GetType() instead of typeof(PowerOff) means a managed subclass gets its own
 			// Java class instantiated, so Java can reach its overrides.
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
 			// This must come before FinishCreateInstance, which runs the Java constructor against
 			// this object's handle. TransferLocalRef gives the new local reference to this object
 			// to keep as its own.
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			// Runs the Java no-argument constructor, "()V", the same signature named in the
 			// Register attribute above.
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
@@ -104,8 +104,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -141,8 +141,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -178,8 +178,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -215,8 +215,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -252,8 +252,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -289,8 +289,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -330,8 +330,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -367,8 +367,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -404,8 +404,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -441,8 +441,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -478,8 +478,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -515,8 +515,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -552,8 +552,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -589,8 +589,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -685,8 +685,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -722,8 +722,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -759,8 +759,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
@@ -796,8 +796,8 @@ namespace Com.Lorvolin.Avc.Vsbd.Displaycontrollibrary {
 		{
 			if (Handle != IntPtr.Zero)
 				return;
-			global::Java.Interop.JniObjectReference reader = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (reader.Handle, JniHandleOwnership.TransferLocalRef);
+			global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 
