@@ -26,13 +26,13 @@ namespace LanmeMex
 
             if (view is Android.Widget.FrameLayout)
             {
-                var ll = (Android.Widget.FrameLayout)view;
-                if (ll.FocusedChild is VideoView)
+                var frame = (Android.Widget.FrameLayout)view;
+                if (frame.FocusedChild is VideoView)
                 {
-                    var vid = (Android.Widget.VideoView)ll.FocusedChild;
+                    var vid = (Android.Widget.VideoView)frame.FocusedChild;
                     // Removal comes before Start so the view is no longer a child of the container
                     // when it plays.
-                    ll.RemoveView(vid);
+                    frame.RemoveView(vid);
                     vid.Start();
 
 

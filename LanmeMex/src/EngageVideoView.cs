@@ -14,7 +14,7 @@ namespace LanmeMex
     {
 
 
-        public EngageVideoView(Context text) : base(text) { }
+        public EngageVideoView(Context context) : base(context) { }
 
 
         public EngageVideoView(Context context, IAttributeSet attrs) : base(context, attrs) { }
@@ -27,15 +27,15 @@ namespace LanmeMex
         {
             // With a default size of zero, GetDefaultSize returns the spec's size for AtMost and
             // Exactly, and zero only when the spec is Unspecified.
-            int widthSpec = GetDefaultSize(0, widthMeasureSpec);
-            int heightSpec = GetDefaultSize(0, heightMeasureSpec);
+            int width = GetDefaultSize(0, widthMeasureSpec);
+            int height = GetDefaultSize(0, heightMeasureSpec);
 
-            Console.WriteLine("##### " + widthSpec + " vs " + widthMeasureSpec + ", " + heightSpec + " vs " + heightMeasureSpec);
+            Console.WriteLine("##### " + width + " vs " + widthMeasureSpec + ", " + height + " vs " + heightMeasureSpec);
 
             // The base pass runs first with the parent's specs, so the chosen sizes set after it stay.
             base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
-            SetMeasuredDimension(widthSpec, heightSpec);
+            SetMeasuredDimension(width, height);
         }
 
 

@@ -11,7 +11,7 @@ namespace LanmeMex
         /// Shows the main video view and places it at x, y with the given size; PlayVideo calls it
         /// when the page gives the video an id.
         /// </summary>
-        public void SetV(int id, int show, int x, int y, int width, int height)
+        public void SetVideoView(int id, int show, int x, int y, int width, int height)
         {
             var v = FindViewById<VideoView>(Resource.Id.video_view);
             v.Visibility = show == 1 ? ViewStates.Visible : ViewStates.Gone;

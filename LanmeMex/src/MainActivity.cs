@@ -41,15 +41,15 @@ namespace LanmeMex
     {
         public static string VERSION = "1.915";
         MediaMetadataRetriever mediaMetadataRetriever = new MediaMetadataRetriever();
-        Timer t;
-        Timer t2;
+        Timer pulseTimer;
+        Timer syncTimer;
         bool hasVideo;
         public static bool IS_CENIQUE = false;
-        public static bool IST2 = false;
+        public static bool IS_SYNCING = false;
         WebView web;
         protected string OverrideID = "";
         public static string THE_HOST = null;
-        Timer runonce2;
+        Timer playlistTimer;
         bool playing;
         ISurfaceHolder _holder;
         long Last;
@@ -132,15 +132,15 @@ namespace LanmeMex
             }
             return false;
         }
-        protected void t2_Elapsed(object sender, ElapsedEventArgs e)
+        protected void SyncTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
-            if (MainActivity.IST2)
+            if (MainActivity.IS_SYNCING)
             {
                 return;
             }
             try
             {
-                MainActivity.IST2 = true;
+                MainActivity.IS_SYNCING = true;
                 var v = FindViewById<VideoView>(Resource.Id.video_view);
                 if (this.vidPresentation != null && this.vidPresentation.Visibility == ViewStates.Visible && v.Visibility == ViewStates.Visible)
                 {
@@ -154,11 +154,11 @@ namespace LanmeMex
             }
             finally
             {
-                MainActivity.IST2 = false;
+                MainActivity.IS_SYNCING = false;
             }
         }
 
-        protected void t_Elapsed(object sender, ElapsedEventArgs e)
+        protected void PulseTimer_Elapsed(object sender, ElapsedEventArgs e)
         {
             System.Console.WriteLine(DateTime.Now.ToString() + " ############ LanmeMex Pulse");
             RunOnUiThread(() =>
@@ -537,11 +537,11 @@ namespace LanmeMex
 
             var v = FindViewById<VideoView>(videoID);
             var cur = v.CurrentPosition;
-            var new1 = seconds * 1000;
+            var target = seconds * 1000;
 
-            if (System.Math.Abs(cur - new1) > 300)
+            if (System.Math.Abs(cur - target) > 300)
             {
-                v.SeekTo((int)new1);
+                v.SeekTo((int)target);
             }
         }
         public void GetPlaylistSeconds()
@@ -656,21 +656,21 @@ namespace LanmeMex
             var next = playlist[index];
             this.PlayVideo("Uploads/" + playlist[index].Path, 0, 0, 0, 0, 0, 0, false, false);
             this.PlayVideo("Uploads/" + playlistPresentation[index].Path, 0, 0, 0, 0, 0, 0, true, true);
-            if (runonce2 != null)
+            if (playlistTimer != null)
             {
-                runonce2.Stop();
-                runonce2.Enabled = false;
+                playlistTimer.Stop();
+                playlistTimer.Enabled = false;
             }
-            runonce2 = new Timer(next.Millis - 250);
-            runonce2.Elapsed += (object s, ElapsedEventArgs e) =>
+            playlistTimer = new Timer(next.Millis - 250);
+            playlistTimer.Elapsed += (object s, ElapsedEventArgs e) =>
             {
                 RunOnUiThread(() =>
                 {
                     this.Start();
                 });
             };
-            runonce2.AutoReset = false;
-            runonce2.Start();
+            playlistTimer.AutoReset = false;
+            playlistTimer.Start();
         }
         public async void PlayVideo(string file, int width, int height, int x, int y, int id, decimal seconds = 0, bool presentation = false, bool setDim = true)
         {
@@ -698,7 +698,7 @@ namespace LanmeMex
                 v.Visibility = ViewStates.Visible;
                 if (id > 0)
                 {
-                    SetV(id, 1, x, y, width, height);
+                    SetVideoView(id, 1, x, y, width, height);
                 }
             }
             catch { }
@@ -969,9 +969,9 @@ namespace LanmeMex
             {
                 return;
             }
-            var getp = PackageManager.GetLaunchIntentForPackage(pack);
+            var launchIntent = PackageManager.GetLaunchIntentForPackage(pack);
             FinishActivity(0);
-            StartActivity(getp);
+            StartActivity(launchIntent);
             JavaSystem.Exit(0);
         }
 
@@ -1365,7 +1365,7 @@ namespace LanmeMex
             timer.Start();
         }
 
-        private int CovertPixels(float pixelValue)
+        private int ConvertPixels(float pixelValue)
         {
             return (int)(pixelValue / Resources.DisplayMetrics.Density);
         }
@@ -1473,14 +1473,14 @@ namespace LanmeMex
 
                 if (!this.IsTebo)
                 {
-                    t = new Timer();
-                    t.Interval = 60000;
-                    t.Elapsed += new System.Timers.ElapsedEventHandler(this.t_Elapsed);
-                    t.Start();
+                    pulseTimer = new Timer();
+                    pulseTimer.Interval = 60000;
+                    pulseTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.PulseTimer_Elapsed);
+                    pulseTimer.Start();
 
-                    t2 = new Timer();
-                    t2.Interval = 750;
-                    t2.Elapsed += new System.Timers.ElapsedEventHandler(this.t2_Elapsed);
+                    syncTimer = new Timer();
+                    syncTimer.Interval = 750;
+                    syncTimer.Elapsed += new System.Timers.ElapsedEventHandler(this.SyncTimer_Elapsed);
                 }
 
                 if (SetWindowFlags)
@@ -1638,9 +1638,9 @@ namespace LanmeMex
         public void StartPresentation(Display d)
         {
             string DisplayName = "Android Screen 2";
-            var ccc = this.ApplicationContext.CreateDisplayContext(d);
-            webPresentation = new WebView(ccc);
-            vidPresentation = new VideoView(ccc);
+            var displayContext = this.ApplicationContext.CreateDisplayContext(d);
+            webPresentation = new WebView(displayContext);
+            vidPresentation = new VideoView(displayContext);
             vidPresentation.Visibility = ViewStates.Gone;
             vidPresentation.SetOnPreparedListener(new VideoLoop());
             vidPresentation.SetOnErrorListener(new VideoErrorListener(this));
@@ -1673,7 +1673,7 @@ namespace LanmeMex
 
             windowManager.AddView(webPresentation, layoutParams);
             windowManager.AddView(vidPresentation, layoutParams);
-            t2.Start();
+            syncTimer.Start();
         }
 
         VideoView vidPresentation;

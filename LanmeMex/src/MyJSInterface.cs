@@ -383,14 +383,14 @@ namespace LanmeMex
 
 	public class VideoComp : Java.Lang.Object, MediaPlayer.IOnCompletionListener
 	{
-		private MainActivity a;
+		private MainActivity activity;
 		public VideoComp(MainActivity act)
 		{
-			a = act;
+			activity = act;
 		}
 		public void OnCompletion(MediaPlayer mp)
 		{
-			a.Start();
+			activity.Start();
 		}
 	}
 
@@ -414,20 +414,20 @@ namespace LanmeMex
 	public class VideoErrorListener : Java.Lang.Object, MediaPlayer.IOnErrorListener
 	{
 		public static int ErrorCounter;
-		private MainActivity a;
+		private MainActivity activity;
 		public VideoErrorListener(MainActivity act)
 		{
-			a = act;
+			activity = act;
 		}
 
 		public bool OnError(MediaPlayer mp, MediaError what, int extra)
 		{
 			ErrorCounter++;
 			System.Console.WriteLine(DateTime.Now.ToString() + " #### video error: " + what.ToString() + " [[" + ErrorCounter.ToString() + "]]");
-			if(ErrorCounter > 5 && a != null)
+			if(ErrorCounter > 5 && activity != null)
 			{
 				ErrorCounter = 0;
-				a.RestartApp();
+				activity.RestartApp();
 			}
 			return true;
 		}

@@ -134,10 +134,10 @@ public class DeviceTests
     public void KeepingTheScreenFlagsPauseAndTouch()
     {
         Launch();
-        var t = (Timer)typeof(MainActivity).GetField("t", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity);
+        var t = (Timer)typeof(MainActivity).GetField("pulseTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity);
         Assert.Equal((60000.0, true), (t.Interval, t.Enabled));
         Activity.Window.DecorView.SystemUiVisibility = 0;
-        Invoke("t_Elapsed", null, null);
+        Invoke("PulseTimer_Elapsed", null, null);
         Assert.Equal((StatusBarVisibility)(SystemUiFlags.HideNavigation | SystemUiFlags.ImmersiveSticky | SystemUiFlags.Fullscreen), Activity.Window.DecorView.SystemUiVisibility);
 
         Prefs["Launch"] = "com.other.app";

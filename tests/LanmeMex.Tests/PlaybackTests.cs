@@ -20,7 +20,7 @@ public class PlaybackTests
     static WebView Page => View<WebView>(Resource.Id.web);
 
     /// <summary>Stops the playlist's timer, which would otherwise go on playing into later tests.</summary>
-    static void StopPlaylist() => ((Timer)typeof(MainActivity).GetField("runonce2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity)).Stop();
+    static void StopPlaylist() => ((Timer)typeof(MainActivity).GetField("playlistTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Activity)).Stop();
 
     static void LaunchWithVideos(params string[] options)
     {
