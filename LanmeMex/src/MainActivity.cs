@@ -75,8 +75,7 @@ namespace LanmeMex
                 var ins = new DataInputStream(p.InputStream);
                 if (ins != null && outs != null)
                 {
-                    string outtee = ins.ReadLine();
-                    return outtee;
+                    return ins.ReadLine();
                 }
             }
             catch (System.Exception x)
@@ -296,7 +295,7 @@ namespace LanmeMex
                     vals.Add("id", id.Replace("local", "").Replace("condo", ""));
                     vals.Add("category", "Error");
                     vals.Add("description", query);
-                    var p = client.UploadValues(server + "Tv/AuditPlayer", "POST", vals);
+                    client.UploadValues(server + "Tv/AuditPlayer", "POST", vals);
                 }
                 System.IO.File.Delete(GetPath() + "/error.txt");
             }
@@ -879,7 +878,7 @@ namespace LanmeMex
                     ip = null;
                 }
                 System.Console.WriteLine("Metrics...." + id + "...." + host);
-                var task = client.DownloadStringTaskAsync(new System.Uri(host + "Tv/PlayerData/" + id + "?dateTime=&data=" + dat));
+                client.DownloadStringTaskAsync(new System.Uri(host + "Tv/PlayerData/" + id + "?dateTime=&data=" + dat));
             }
             catch { }
         }
@@ -1116,9 +1115,7 @@ namespace LanmeMex
                 System.Console.WriteLine("############## ID: " + id + ", server: " + server);
 
                 System.Console.WriteLine("##############" + server + "bs/" + id.Replace("local", "").Replace("condo", "") + "/sync-spec.xml?android=true&rackUrl=true");
-                var task = client.DownloadStringTaskAsync(server + "bs/" + id.Replace("local", "").Replace("condo", "") + "/sync-spec.xml?android=true&rackUrl=true");
-
-                var spec = await task;
+                var spec = await client.DownloadStringTaskAsync(server + "bs/" + id.Replace("local", "").Replace("condo", "") + "/sync-spec.xml?android=true&rackUrl=true");
 
                 var playerId = id.Replace("local", "").Replace("condo", "");
 
@@ -1224,23 +1221,22 @@ namespace LanmeMex
 
                         if (e != null)
                         {
-                            System.Exception ex = e;
                             var url = server + "/Uploads/" + name;
 
                             if (uploads)
                             {
-                                TempAppend("ERROR UUUUUUUUURL == " + server + "/Uploads/" + name + ": " + ex.Message, true);
+                                TempAppend("ERROR UUUUUUUUURL == " + server + "/Uploads/" + name + ": " + e.Message, true);
                             }
                             else
                             {
                                 url = server + "brightsign/" + playerId + addPath + name;
 
-                                TempAppend("ERROR UUUUUUUUURL == " + server + "brightsign/" + playerId + addPath + name + ": " + ex.Message, true);
+                                TempAppend("ERROR UUUUUUUUURL == " + server + "brightsign/" + playerId + addPath + name + ": " + e.Message, true);
                             }
 
-                            if (ex.InnerException != null)
+                            if (e.InnerException != null)
                             {
-                                TempAppend("Inner: " + ex.InnerException.Message, true);
+                                TempAppend("Inner: " + e.InnerException.Message, true);
                             }
 
                             try
@@ -1669,7 +1665,7 @@ namespace LanmeMex
 
             IWindowManager windowManager = webPresentation.Context.GetSystemService("window").JavaCast<IWindowManager>();
 
-            var layoutParams = new Android.Views.WindowManagerLayoutParams((WindowManagerTypes)2006, WindowManagerFlags.Fullscreen);
+            var layoutParams = new Android.Views.WindowManagerLayoutParams(WindowManagerTypes.SystemOverlay, WindowManagerFlags.Fullscreen);
 
             windowManager.AddView(webPresentation, layoutParams);
             windowManager.AddView(vidPresentation, layoutParams);

@@ -30,7 +30,7 @@ namespace Android.Views
     [Flags]
     public enum WindowManagerFlags { KeepScreenOn = 128, Fullscreen = 1024, ShowWhenLocked = 524288, TurnScreenOn = 2097152 }
 
-    public enum WindowManagerTypes { }
+    public enum WindowManagerTypes { SystemOverlay = 2006 }
 
     public sealed class Display : Java.Lang.Object { }
 
