@@ -71,8 +71,10 @@ namespace LanmeMex
             try
             {                
                 var p = Java.Lang.Runtime.GetRuntime().Exec(cmd);
-                var outs = new DataOutputStream(p.OutputStream);
-                var ins = new DataInputStream(p.InputStream);
+                using var output = p.OutputStream;
+                using var input = p.InputStream;
+                var outs = new DataOutputStream(output);
+                var ins = new DataInputStream(input);
                 if (ins != null && outs != null)
                 {
                     return ins.ReadLine();
@@ -793,7 +795,8 @@ namespace LanmeMex
           string kill="kill -9 ";
           try
           {
-              var processReader = new Java.IO.BufferedReader(new InputStreamReader(Java.Lang.Runtime.GetRuntime().Exec(ps).InputStream));
+              using var psOutput = Java.Lang.Runtime.GetRuntime().Exec(ps).InputStream;
+              var processReader = new Java.IO.BufferedReader(new InputStreamReader(psOutput));
 
               string line;
               while ((line = processReader.ReadLine()) != null)
