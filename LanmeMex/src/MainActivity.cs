@@ -190,7 +190,6 @@ namespace LanmeMex
             }
             try
             {
-                float density = this.Resources.DisplayMetrics.Density;
                 int height = Resources.DisplayMetrics.HeightPixels;
                 int width = Resources.DisplayMetrics.WidthPixels;
                 if (!this.ScaleApp)
@@ -792,7 +791,6 @@ namespace LanmeMex
         void  killMediaserver() {
           string process="/system/bin/mediaserver";
           string ps="ps";
-          string kill="kill -9 ";
           try
           {
               using var psOutput = Java.Lang.Runtime.GetRuntime().Exec(ps).InputStream;
@@ -824,7 +822,6 @@ namespace LanmeMex
                               catch (Throwable t)
                               {
                               }
-                              kill = kill + tokens[i];
                               Java.Lang.Runtime.GetRuntime().Exec(new string[]{"su", "-c", "kill -9 "+ pid });
                               return;
                           }
@@ -1082,8 +1079,6 @@ namespace LanmeMex
                 catch { }
                 var filePath = GetPath();
 
-                DirectoryInfo uploadsDirectory = new DirectoryInfo(filePath);
-
                 TempAppend("Dir: " + filePath, true);
 
                 WebClient client = new WebClient();
@@ -1105,7 +1100,6 @@ namespace LanmeMex
                     }
                 }
                 catch { }
-                var rand = System.Guid.NewGuid().ToString();
                 System.Console.WriteLine("Existing files: " + existing);
 
                 var server = host;
