@@ -87,7 +87,7 @@ namespace LanmeMex
             return "N/A";
         }
 
-        public bool RunCommand(string cmd, bool th = false)
+        public bool RunCommand(string cmd, bool rethrow = false)
         {
             try
             {
@@ -101,7 +101,7 @@ namespace LanmeMex
             }
             catch (System.Exception ex)
             {
-                if (th)
+                if (rethrow)
                 {
                     throw ex;
                 }
@@ -109,7 +109,7 @@ namespace LanmeMex
             return false;
         }
 
-        public bool RunRootCommand(string cmd, bool th = false)
+        public bool RunRootCommand(string cmd, bool rethrow = false)
         {
             try
             {
@@ -126,7 +126,7 @@ namespace LanmeMex
             }
             catch (System.Exception ex)
             {
-                if (th)
+                if (rethrow)
                 {
                     throw ex;
                 }
@@ -286,16 +286,16 @@ namespace LanmeMex
         {
             try
             {
-                string query = System.IO.File.ReadAllText(GetPath() + "/error.txt");
+                string error = System.IO.File.ReadAllText(GetPath() + "/error.txt");
                 
                 WebClient client = new WebClient();
-                if (query.Length > 0)
+                if (error.Length > 0)
                 {
-                    query = query.Replace("\n", " ").Replace("\r", "");
+                    error = error.Replace("\n", " ").Replace("\r", "");
                     NameValueCollection vals = new NameValueCollection();
                     vals.Add("id", id.Replace("local", "").Replace("condo", ""));
                     vals.Add("category", "Error");
-                    vals.Add("description", query);
+                    vals.Add("description", error);
                     client.UploadValues(server + "Tv/AuditPlayer", "POST", vals);
                 }
                 System.IO.File.Delete(GetPath() + "/error.txt");
@@ -494,8 +494,8 @@ namespace LanmeMex
         public void ClearAssets()
         {
             var path = GetPath() + "/Uploads";
-            var pref = new DirectoryInfo(path);
-            var dirs = pref.GetDirectories();
+            var uploads = new DirectoryInfo(path);
+            var dirs = uploads.GetDirectories();
             foreach (var dir in dirs)
             {
                 try
@@ -511,7 +511,7 @@ namespace LanmeMex
                 }
             }
 
-            foreach (var file in pref.GetFiles())
+            foreach (var file in uploads.GetFiles())
             {
                 try
                 {
@@ -598,18 +598,18 @@ namespace LanmeMex
             if (file.StartsWith("http"))
             {
                 int i = file.LastIndexOf('/');
-                string second = file.Substring(i + 1);
-                if (!System.IO.File.Exists(GetPath() + "/" + second))
+                string name = file.Substring(i + 1);
+                if (!System.IO.File.Exists(GetPath() + "/" + name))
                 {
                     //Download
                     try
                     {
-                        new WebClient().DownloadFile(file, GetPath() + "/" + second);
+                        new WebClient().DownloadFile(file, GetPath() + "/" + name);
                     }
                     catch
                     { }
                 }
-                path = GetPath() + "/" + second;
+                path = GetPath() + "/" + name;
             }
             pdf.LoadUrl(string.Format("file:///android_asset/pdfjs/web/viewer.html?file={0}", WebUtility.UrlEncode(path)));
         }
