@@ -60,7 +60,9 @@ public static class SignageServer
             {
                 Directory.CreateDirectory(Path.Combine(folder, "received"));
                 var name = Interlocked.Increment(ref received) + request.Path.Value.Replace('/', '_');
-                await File.WriteAllTextAsync(Path.Combine(folder, "received", name), body);
+                var saved = Path.Combine(folder, "received", name);
+                await File.WriteAllTextAsync(saved + ".part", body);
+                File.Move(saved + ".part", saved);
             }
             var file = Path.GetFullPath(Path.Combine(folder, Uri.UnescapeDataString(request.Path.Value.TrimStart('/'))));
             if (file.StartsWith(folder + "/") && File.Exists(file))
