@@ -33,6 +33,13 @@ public static class Player
     /// <summary>A new device with an empty sdcard and server folder, started with the options.</summary>
     public static void Start(params string[] options)
     {
+        // A restart's ClearVideo scans ps 2.5 s later; let that land on the old device, not on this one.
+        bool ScanPending() { lock (Host.Exec) { var reboot = Host.Exec.LastIndexOf("su < reboot"); return reboot >= 0 && !Host.Exec.Skip(reboot).Contains("ps"); } }
+        var end = DateTime.Now.AddSeconds(3);
+        while (DateTime.Now < end && ScanPending())
+        {
+            Thread.Sleep(50);
+        }
         foreach (var list in new[] { Host.Lines, Host.Toasts, Host.Broadcasts, Host.Exec })
         {
             lock (list) { list.Clear(); }
